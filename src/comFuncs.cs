@@ -265,7 +265,8 @@ namespace MicroTool
         /// <summary>
         /// Polls ReadExisting about every millisecond for up to 2000 tries, so the wait is roughly
         /// 2 s or longer given timer resolution. It overwrites inData, which discards anything that
-        /// arrived before the ACK.
+        /// arrived before the ACK. Under Mono, ReadExisting waits ReadTimeout when nothing has
+        /// arrived and then throws TimeoutException, which counts as no answer too.
         /// </summary>
         private void waitForAck()
         {
@@ -298,7 +299,7 @@ namespace MicroTool
             }
             catch (TimeoutException)
             {
-
+                deviceNotResponding=true;
             }
             catch (Exception ex)
             {
