@@ -547,9 +547,8 @@ namespace MicroTool
                 // bit index, and bits from 6 upward are ignored.
                 bin = func.hex2Binary(line[1]);
                 
-                // A single-character binary string, that is status 0 or 1, is skipped, so bit 0
-                // alone is never reported.
-                if (bin.Length > 1)
+                // Status 0 sets no bit and is skipped.
+                if (bin != "0")
                 {
                     charBin = bin.ToCharArray();
                     binPos = 0;
@@ -599,7 +598,7 @@ namespace MicroTool
                 bin = func.hex2Binary(line[2]);
                
 
-                if (bin.Length > 1)
+                if (bin != "0")
                 {
                     charBin = bin.ToCharArray();
                     binPos = 0;

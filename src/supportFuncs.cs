@@ -7,8 +7,8 @@ namespace MicroTool
         /// <summary>
         /// Centers a line within a 32-character width (type 0 or any other value) or a 24-character
         /// width (type 1). When the padding is odd, the extra space goes on the left. For example,
-        /// "ABC" at width 24 gets 11 spaces on the left and 10 on the right. A line longer than the
-        /// width makes the padding negative, and PadLeft then leaves the line unchanged.
+        /// "ABC" at width 24 gets 11 spaces on the left and 10 on the right. A line as long as the
+        /// width or longer comes back unchanged.
         /// </summary>
         public String centerHeaderLine(string line, int type)//Center Receipt Model Lines Depending if they are the 32 or 24 character lines
         {
@@ -25,7 +25,7 @@ namespace MicroTool
                 case 0:
                     total = 32;
                     globalPosition = total - fromWhere;
-                    if (globalPosition == 0)
+                    if (globalPosition <= 0)
                     {
                         return line;
                     }
@@ -33,7 +33,7 @@ namespace MicroTool
                 case 1:
                     total = 24;
                     globalPosition = total - fromWhere;
-                    if (globalPosition == 0)
+                    if (globalPosition <= 0)
                     {
                         return line;
                     }
@@ -41,7 +41,7 @@ namespace MicroTool
                 default:
                     total = 32;
                     globalPosition = total - fromWhere;
-                    if (globalPosition == 0)
+                    if (globalPosition <= 0)
                     {
                         return line;
                     }

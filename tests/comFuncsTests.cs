@@ -18,13 +18,13 @@ namespace MicroTool
         }
 
         [Fact]
-        public void statusBitsAreReported()
+        public void statusBitZeroAloneIsReported()
         {
-            using (fiscalBench bench = new fiscalBench("03", "03"))
+            using (fiscalBench bench = new fiscalBench("01", "01"))
             {
                 comFuncs com = bench.send("h/1", false);
                 Assert.True(com.errorFlagRaised);
-                Assert.Equal(new[] { "Η Συσκευή είναι απασχολημένη.", "Fatal Error.", "Ανοιχτή απόδειξη.", "Ανοιχτή ημέρα." }, bench.messages);
+                Assert.Equal(new[] { "Η Συσκευή είναι απασχολημένη.", "Ανοιχτή απόδειξη." }, bench.messages);
                 com.closeCom();
             }
         }

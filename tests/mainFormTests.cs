@@ -59,11 +59,11 @@ namespace MicroTool
                 find<TextBox>(form, "txtHeader1").Text = "ΚΑΦΕ";
                 find<TextBox>(form, "txtHeader2").Text = "ABC";
                 find<CheckBox>(form, "chkDouble2").Checked = true;
-                find<TextBox>(form, "txtHeader3").Text = "A/B";
+                find<TextBox>(form, "txtHeader3").Text = new string('X', 30);
                 find<CheckBox>(form, "chkDouble3").Checked = true;
                 find<TextBox>(form, "txtHeader4").Text = "X";
                 find<Button>(form, "btnHeader").PerformClick();
-                Assert.Equal(new[] { "Λάθος αριθμός πεδίων." }, bench.messages);
+                Assert.Equal(new[] { "Μέγεθος πεδίου μεγαλύτερο του επιτρεπτού." }, bench.messages);
 
                 Assert.Equal(new[] { "0", new string(' ', 14) + "ΚΑΦΕ" + new string(' ', 14) }, send(form, "h/1", true).Skip(3).Take(2));
                 Assert.Equal(new[] { "1", new string(' ', 11) + "ABC" + new string(' ', 10) }, send(form, "h/2", true).Skip(3).Take(2));

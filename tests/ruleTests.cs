@@ -25,6 +25,14 @@ namespace MicroTool
         }
 
         [Fact]
+        public void headerLineLongerThanTheWidthComesBackUnchanged()
+        {
+            supportFuncs func = new supportFuncs();
+            Assert.Equal(new string('X', 25), func.centerHeaderLine(new string('X', 25), 1));
+            Assert.Equal(new string('X', 30), func.centerHeaderLine(new string('X', 30), 1));
+        }
+
+        [Fact]
         public void hexStatusBecomesBinaryWithoutLeadingZeros()
         {
             supportFuncs func = new supportFuncs();
