@@ -27,9 +27,8 @@ namespace MicroTool
         public bool errorFlagRaised;
 
         /// <summary>
-        /// Set by waitForAck after about 2000 polls without an ACK. Nothing here resets it, so once
-        /// set, every later send and resend shows the not-responding message until a new instance
-        /// is created.
+        /// Set by waitForAck after about 2000 polls without an ACK, or by receivePacket when a reply
+        /// stops before its ETX. waitForAck clears it at the start of each send and resend.
         /// </summary>
         public bool deviceNotResponding;
         SerialPort serialPort = new SerialPort();
@@ -161,7 +160,8 @@ namespace MicroTool
         /// Polls the port every 10 ms and collects reply characters, dropping STX and ACK, until
         /// ETX arrives. ETX is acknowledged immediately. The loop continues only while an ACK has
         /// been seen and ETX has not, so a reply without a leading ACK is read once and then parsed
-        /// as it stands.
+        /// as it stands. A reply that stops before ETX times out after about 2000 polls (under Mono,
+        /// after ReadTimeout without data) and is shown as the device not responding.
         /// </summary>
         public void receivePacket(bool silent) //Receive Data from Fiscal Device
         {
@@ -169,6 +169,7 @@ namespace MicroTool
             bool isAck = false;
             string packetData ="";
             byte asciiCode;
+            int counter = 0;
             
             try{
             do
@@ -208,6 +209,11 @@ namespace MicroTool
                 // instead.
                 func = null;
                 Application.DoEvents();
+                counter ++;
+                if (counter > 2000)
+                {
+                    throw new TimeoutException();
+                }
             } while ((isAck == true) && (endOfData == false));
 
             if (silent)
@@ -223,7 +229,8 @@ namespace MicroTool
             isAck = false;}
             catch (TimeoutException)
             {
-
+                deviceNotResponding=true;
+                MessageBox.Show("Η συσκευή δεν ανταποκρίνεται.");
             }
             catch (Exception ex)
             {
@@ -273,6 +280,7 @@ namespace MicroTool
             bool ackReceived = false;
             int counter = 0;
             byte asciiCode;
+            deviceNotResponding=false;
             try
             {
             do
@@ -330,8 +338,7 @@ namespace MicroTool
                 if (count >= 3)
                 {
                     // Keeps only the last two characters. For example, "\x0600" becomes "00",
-                    // which strips leading ACK or STX residue. Single-letter codes such as "A" to
-                    // "F" match only when the field is exactly one character long.
+                    // which strips leading ACK or STX residue.
                     line[0] = line[0].Remove(0, count - 2); //Remove extra gaps
                 }
                 // Codes not listed here, including "00", raise no error flag and show no message.
@@ -375,23 +382,23 @@ namespace MicroTool
                         errorFlagRaised = true;
                         MessageBox.Show("Κωδικός Φ.Π.Α. εκτός ορίων.");
                         break;
-                        case "A":
+                        case "0A":
                         errorFlagRaised = true;
                         MessageBox.Show("Λάθος αρίθμηση χειριστή.");
                         break;
-                        case "C":
+                        case "0C":
                         errorFlagRaised = true;
                         MessageBox.Show("Λάθος αρίθμηση πώλησης.");
                         break;
-                        case "D":
+                        case "0D":
                         errorFlagRaised = true;
                         MessageBox.Show("Αναζήτηση Φ.Μ. εκτός ορίων.");
                         break;
-                        case "E":
+                        case "0E":
                         errorFlagRaised = true;
                         MessageBox.Show("Σφάλμα Φ.Μ.");
                         break;
-                        case "F":
+                        case "0F":
                         errorFlagRaised = true;
                         MessageBox.Show("CMDERR_PRNTYPE");
                         break;

@@ -14,8 +14,8 @@ namespace MicroTool
         }
 
         /// <summary>
-        /// Each operation opens a new comFuncs, because deviceNotResponding lasts as long as the
-        /// instance. openCom throws for a port that can't be opened, and that is shown here.
+        /// Each operation opens a new comFuncs. openCom throws for a port that can't be opened, and
+        /// that is shown here.
         /// </summary>
         private bool openPort(comFuncs com)
         {

@@ -30,14 +30,21 @@ namespace MicroTool
         }
 
         [Fact]
-        public void portWhereNothingAnswersSetsDeviceNotResponding()
+        public void deviceThatFailsToAnswerIsReportedEachTimeAndThenHeardAgain()
         {
-            using (fiscalBench bench = new fiscalBench(answers: false))
+            // No ACK to the first ENQ; ACK, then a reply cut off before its ETX; ACK, then "0A/00/00/".
+            using (fiscalBench bench = new fiscalBench(script: new[] { "", "06", "06023030", "06", "0602" + "30412F30302F30302F" + "03" }))
             {
                 comFuncs com = bench.send("h/1", false);
                 Assert.True(com.deviceNotResponding);
                 Assert.Null(com.line);
-                Assert.Equal(new[] { "Η συσκευή δεν ανταποκρίνεται." }, bench.messages);
+                com.sendPacket(false);
+                Assert.True(com.deviceNotResponding);
+                com.packet = "h/1";
+                com.sendPacket(false);
+                Assert.False(com.deviceNotResponding);
+                Assert.True(com.errorFlagRaised);
+                Assert.Equal(new[] { "Η συσκευή δεν ανταποκρίνεται.", "Η συσκευή δεν ανταποκρίνεται.", "Λάθος αρίθμηση χειριστή." }, bench.messages);
                 com.closeCom();
             }
         }

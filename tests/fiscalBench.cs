@@ -14,26 +14,28 @@ namespace MicroTool
 {
     /// <summary>
     /// Starts the fiscal-device stand-in (stubs/fiscal_device.py) on a pseudo-terminal of its own,
-    /// or a pseudo-terminal where nothing answers, and closes each message box that the code
-    /// under test shows, keeping its text in messages.
+    /// or a pseudo-terminal that sends the script's replies (hex bytes), one for each ENQ or ETX
+    /// it reads, and then nothing; it closes each message box that the code under test shows,
+    /// keeping its text in messages.
     /// </summary>
     sealed class fiscalBench : IDisposable
     {
-        const string nobodyAnswers = "import os,pty,sys,time; m,s=pty.openpty(); os.symlink(os.ttyname(s),sys.argv[1]); time.sleep(300)";
+        const string scripted = "import os,pty,sys,tty; m,s=pty.openpty(); tty.setraw(s); os.symlink(os.ttyname(s),sys.argv[1]); r=sys.argv[2:]\n"
+            + "while 1: [os.write(m,bytes.fromhex(r.pop(0))) for b in os.read(m,1024) if b in (3,5) and r]";
         public readonly string port = Path.Combine(Path.GetTempPath(), "ttyFiscal" + Guid.NewGuid().ToString("N"));
         public readonly List<string> messages = new List<string>();
         Process device;
 
-        public fiscalBench(string status1 = "00", string status2 = "00", bool answers = true)
+        public fiscalBench(string status1 = "00", string status2 = "00", string[] script = null)
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(root, "stubs")))
             {
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
             }
-            string arguments = answers
+            string arguments = script == null
                 ? "\"" + Path.Combine(root, "stubs", "fiscal_device.py") + "\" " + port + " " + status1 + " " + status2
-                : "-c \"" + nobodyAnswers + "\" " + port;
+                : "-c \"" + scripted + "\" " + port + " \"" + string.Join("\" \"", script) + "\"";
             device = Process.Start(new ProcessStartInfo("python3", arguments) { UseShellExecute = false, RedirectStandardError = true });
             for (int wait = 0; !File.Exists(port) && wait < 500; ++wait)
             {
