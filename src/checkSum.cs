@@ -18,13 +18,12 @@ namespace MicroTool
             byte[] data;
             Encoding utf8 = Encoding.GetEncoding("windows-1253");
             data = utf8.GetBytes(packet);
-            Byte[] utf8Bytes = Encoding.Convert(Encoding.GetEncoding("windows-1253"), utf8, data);
 
             // The loop counts chars, but windows-1253 is single-byte, so the char count equals the
             // byte count.
             for (i = 0; i < packet.Length; ++i)
             {
-                checksum += utf8Bytes[i];
+                checksum += data[i];
             }
 
             checksum %= 100;
@@ -52,11 +51,10 @@ namespace MicroTool
             byte[] data;
             Encoding utf8 = Encoding.GetEncoding("windows-1253");
             data = utf8.GetBytes(packet);
-            Byte[] utf8Bytes = Encoding.Convert(Encoding.GetEncoding("windows-1253"), utf8, data);
 
             for (i = 0; i < packet.Length-2; ++i)
             {
-                checksum += utf8Bytes[i];
+                checksum += data[i];
             }
 
             checksum %= 100;

@@ -101,10 +101,7 @@ namespace MicroTool
                 sendData = packet + '/';
                 Encoding utf8 = Encoding.GetEncoding("windows-1253");
                 data = utf8.GetBytes(sendData);
-                // Converting from windows-1253 to the same encoding leaves the bytes unchanged.
-                // Characters outside the code page have already been replaced during GetBytes.
-                Byte[] utf8Bytes = Encoding.Convert(Encoding.GetEncoding("windows-1253"), utf8, data);
-                packetToSend = utf8.GetString(utf8Bytes);
+                packetToSend = utf8.GetString(data);
 
                 checkSum chk = new checkSum();
                 string checksum = string.Empty;
@@ -120,7 +117,7 @@ namespace MicroTool
                 if (deviceNotResponding == false)
                 {
                     serialPort.Write(stx, 0, 1);
-                    serialPort.Write(utf8Bytes, 0, utf8Bytes.Length);
+                    serialPort.Write(data, 0, data.Length);
                     serialPort.Write(checksum);
                     serialPort.Write(etx, 0, 1);
 
@@ -136,7 +133,7 @@ namespace MicroTool
                     // lastCommand is stored only after a reply has been read, so a resend repeats
                     // the last command that got through the whole exchange, not one that failed at
                     // ENQ.
-                    lastCommand = utf8Bytes;
+                    lastCommand = data;
                     packet = string.Empty;
                     Application.DoEvents();
                     Thread.Sleep(10);
