@@ -16,8 +16,8 @@ namespace MicroTool
             Int32 i = 0;
 
             byte[] data;
-            Encoding utf8 = Encoding.GetEncoding("windows-1253");
-            data = utf8.GetBytes(packet);
+            Encoding windows1253 = Encoding.GetEncoding("windows-1253");
+            data = windows1253.GetBytes(packet);
 
             // The loop counts chars, but windows-1253 is single-byte, so the char count equals the
             // byte count.
@@ -49,8 +49,8 @@ namespace MicroTool
             Int32 i = 0;
 
             byte[] data;
-            Encoding utf8 = Encoding.GetEncoding("windows-1253");
-            data = utf8.GetBytes(packet);
+            Encoding windows1253 = Encoding.GetEncoding("windows-1253");
+            data = windows1253.GetBytes(packet);
 
             for (i = 0; i < packet.Length-2; ++i)
             {

@@ -99,9 +99,9 @@ namespace MicroTool
                 string packetToSend;
                 string sendData;
                 sendData = packet + '/';
-                Encoding utf8 = Encoding.GetEncoding("windows-1253");
-                data = utf8.GetBytes(sendData);
-                packetToSend = utf8.GetString(data);
+                Encoding windows1253 = Encoding.GetEncoding("windows-1253");
+                data = windows1253.GetBytes(sendData);
+                packetToSend = windows1253.GetString(data);
 
                 checkSum chk = new checkSum();
                 string checksum = string.Empty;
@@ -241,8 +241,8 @@ namespace MicroTool
         /// </summary>
         private void resendLastCommand()
         {
-            Encoding utf8 = Encoding.GetEncoding("windows-1253");
-            string packetX = utf8.GetString(lastCommand);
+            Encoding windows1253 = Encoding.GetEncoding("windows-1253");
+            string packetX = windows1253.GetString(lastCommand);
 
             checkSum chk = new checkSum();
             string checksum = chk.calcChecksumSend(packetX);
