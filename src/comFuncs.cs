@@ -242,10 +242,10 @@ namespace MicroTool
         private void resendLastCommand()
         {
             Encoding windows1253 = Encoding.GetEncoding("windows-1253");
-            string packetX = windows1253.GetString(lastCommand);
+            string lastPacket = windows1253.GetString(lastCommand);
 
             checkSum chk = new checkSum();
-            string checksum = chk.calcChecksumSend(packetX);
+            string checksum = chk.calcChecksumSend(lastPacket);
             chk = null;
 
             serialPort.Write(enq, 0, 1);
