@@ -12,36 +12,36 @@ namespace MicroTool
         /// </summary>
         public String centerHeaderLine(string line, int type)//Center Receipt Model Lines Depending if they are the 32 or 24 character lines
         {
-            Int32 globalPosition = 0;
+            Int32 padding = 0;
             Int32 total;
-            Int32 fromWhere;
+            Int32 lineLength;
             char filler;
 
-            fromWhere = line.Length;
+            lineLength = line.Length;
 
             filler = ' ';
             switch (type)
             {
                 case 0:
                     total = 32;
-                    globalPosition = total - fromWhere;
-                    if (globalPosition <= 0)
+                    padding = total - lineLength;
+                    if (padding <= 0)
                     {
                         return line;
                     }
                     break;
                 case 1:
                     total = 24;
-                    globalPosition = total - fromWhere;
-                    if (globalPosition <= 0)
+                    padding = total - lineLength;
+                    if (padding <= 0)
                     {
                         return line;
                     }
                     break;
                 default:
                     total = 32;
-                    globalPosition = total - fromWhere;
-                    if (globalPosition <= 0)
+                    padding = total - lineLength;
+                    if (padding <= 0)
                     {
                         return line;
                     }
@@ -49,18 +49,18 @@ namespace MicroTool
             }
 
 
-            if (globalPosition % 2 == 0)
+            if (padding % 2 == 0)
             {
-                globalPosition = globalPosition / 2;
-                line = line.PadLeft(globalPosition + fromWhere, filler);
-                line += new string(' ', globalPosition);
+                padding = padding / 2;
+                line = line.PadLeft(padding + lineLength, filler);
+                line += new string(' ', padding);
 
             }
-            else if (globalPosition % 2 != 0)
+            else if (padding % 2 != 0)
             {
-                globalPosition = globalPosition / 2;
-                line = line.PadLeft(1 + globalPosition + fromWhere, filler);
-                line += new string(' ', globalPosition);
+                padding = padding / 2;
+                line = line.PadLeft(1 + padding + lineLength, filler);
+                line += new string(' ', padding);
             }
             return line;
         }
