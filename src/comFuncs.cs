@@ -327,7 +327,7 @@ namespace MicroTool
                 line = inData.Split('/');
                 char[] charBin;
                 Int32 binPos = 0;
-                Int32 binstrengthCount = 0;
+                Int32 bitIndex = 0;
                 Int32 finallength;
 
                 int count = 0;
@@ -547,8 +547,8 @@ namespace MicroTool
 
                 bin = string.Empty;
                 // Status fields are hex. For example, "05" becomes binary "101", which sets bits 0
-                // and 2. Bits are counted from the rightmost character, so binstrengthCount is the
-                // bit index, and bits from 6 upward are ignored.
+                // and 2. Bits are counted from the rightmost character, and bits from 6 upward are
+                // ignored.
                 bin = func.hex2Binary(line[1]);
                 
                 // Status 0 sets no bit and is skipped.
@@ -556,45 +556,45 @@ namespace MicroTool
                 {
                     charBin = bin.ToCharArray();
                     binPos = 0;
-                    binstrengthCount = 0;
+                    bitIndex = 0;
                     finallength = bin.Length;
 
                     for (binPos = finallength - 1; binPos >= 0; --binPos)
                     {
                         if (charBin[binPos] == '1')
                         {
-                            if (binstrengthCount == 0)
+                            if (bitIndex == 0)
                             {
                                 errorFlagRaised = true;
                                 MessageBox.Show("Η Συσκευή είναι απασχολημένη.");
                             }
-                            else if (binstrengthCount == 1)
+                            else if (bitIndex == 1)
                             {
                                 errorFlagRaised = true;
                                 MessageBox.Show("Fatal Error.");
                             }
-                            else if (binstrengthCount == 2)
+                            else if (bitIndex == 2)
                             {
                                 errorFlagRaised = true;
                                 MessageBox.Show("Τέλος Χαρτιού");
                             }
-                            else if (binstrengthCount == 3)
+                            else if (bitIndex == 3)
                             {
                                 errorFlagRaised = true;
                                 MessageBox.Show("Σφάλμα μπαταρίας");
                             }
-                            else if (binstrengthCount == 4)
+                            else if (bitIndex == 4)
                             {
                                 errorFlagRaised = true;
                                 MessageBox.Show("Αποσύνδεση εκτυπωτή");
                             }
-                            else if (binstrengthCount == 5)
+                            else if (bitIndex == 5)
                             {
                                 errorFlagRaised = true;
                                 MessageBox.Show("Αποσύνδεση Φ.Μ.");
                             }
                         }
-                        ++binstrengthCount;
+                        ++bitIndex;
                     }
                 }
 
@@ -606,45 +606,45 @@ namespace MicroTool
                 {
                     charBin = bin.ToCharArray();
                     binPos = 0;
-                    binstrengthCount = 0;
+                    bitIndex = 0;
                     finallength = bin.Length;
 
                     for (binPos = finallength - 1; binPos >= 0; --binPos)
                     {
                         if (charBin[binPos] == '1')
                         {
-                            if (binstrengthCount == 0)
+                            if (bitIndex == 0)
                             {
                                 errorFlagRaised = true;
                                 MessageBox.Show("Ανοιχτή απόδειξη.");
                             }
-                            else if (binstrengthCount == 1)
+                            else if (bitIndex == 1)
                             {
                                 errorFlagRaised = true;
                                 MessageBox.Show("Ανοιχτή ημέρα.");
                             }
-                            else if (binstrengthCount == 2)
+                            else if (bitIndex == 2)
                             {
                                 errorFlagRaised = true;
                                 MessageBox.Show("Ανοιχτή ημέρα και απόδειξη.");
                             }
-                            else if (binstrengthCount == 3)
+                            else if (bitIndex == 3)
                             {
                                 errorFlagRaised = true;
                                 MessageBox.Show("Σε πληρωμή");
                             }
-                            else if (binstrengthCount == 4)
+                            else if (bitIndex == 4)
                             {
                                 errorFlagRaised = true;
                                 MessageBox.Show("Απομένουν ελάχιστα Ζ");
                             }
-                            else if (binstrengthCount == 5)
+                            else if (bitIndex == 5)
                             {
                                 errorFlagRaised = true;
                                 MessageBox.Show("Flag Warning.");
                             }
                         }
-                        ++binstrengthCount;
+                        ++bitIndex;
                     }
                 }
             }
