@@ -71,9 +71,7 @@ namespace MicroTool
         /// </summary>
         public String hex2Binary(String hexvalue) //Convert HEX to Binary
         {
-            String binaryval = "";
-            binaryval = Convert.ToString(Convert.ToInt32(hexvalue, 16), 2);
-            return binaryval;
+            return Convert.ToString(Convert.ToInt32(hexvalue, 16), 2);
         }
     }
 }
