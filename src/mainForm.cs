@@ -62,7 +62,7 @@ namespace MicroTool
             {
                 return;
             }
-            for (int n = 1; n <= 6; ++n)
+            for (int n = 1; n <= headerLines.Length; ++n)
             {
                 int type = doubleWidth[n - 1].Checked ? 1 : 0;
                 com.packet = "H/" + n + "/" + type + "/" + func.centerHeaderLine(headerLines[n - 1].Text, type);
